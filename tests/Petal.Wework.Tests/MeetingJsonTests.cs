@@ -7,9 +7,9 @@ namespace Petal.Wework.Tests
 {
     public class MeetingJsonTests
     {
-        private static void AssertBody(string expected, object request)
+        private static void AssertBody(string expected, object model)
         {
-            var actual = JToken.Parse(JsonConvert.SerializeObject(request));
+            var actual = JToken.Parse(JsonConvert.SerializeObject(model));
             Assert.True(JToken.DeepEquals(JToken.Parse(expected), actual), actual.ToString());
         }
 
